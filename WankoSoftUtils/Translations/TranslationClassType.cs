@@ -1,0 +1,8 @@
+namespace WankoSoftUtils.Translations
+{
+	public enum TranslationClassType
+	{
+		defaultLanguage,
+		customLanguage
+	}
+}
