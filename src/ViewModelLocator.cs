@@ -1,6 +1,6 @@
 using CallMeNow.ViewModels;
 using GalaSoft.MvvmLight.Ioc;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace CallMeNow
 {

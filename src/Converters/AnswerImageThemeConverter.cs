@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Text;
 using System.Windows.Data;
-using WelteTecUtils.Helpers;
+using WankoSoftUtils.Helpers;
 
 namespace CallMeNow.Converters
 {

@@ -1,9 +1,8 @@
-using CallMeNow.Resources;
 using GalaSoft.MvvmLight.Command;
 using Microsoft.Phone.Tasks;
 using System;
 using System.Windows.Threading;
-using WelteTecUtils.Navigation;
+using WankoSoftUtils.Navigation;
 
 namespace CallMeNow.ViewModels
 {

@@ -1,18 +1,16 @@
 using System;
 using System.IO;
 using System.Windows.Threading;
-using CallMeNow.Resources;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using GalaSoft.MvvmLight.Threading;
 using Microsoft.Devices;
-using WelteTecUtils.Navigation;
+using WankoSoftUtils.Navigation;
 using CallMeNow.Views;
 
-using Microsoft.Phone;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
-using WelteTecUtils.Helpers;
+using WankoSoftUtils.Helpers;
 using Microsoft.Phone.Net.NetworkInformation;
 
 namespace CallMeNow.ViewModels

@@ -1,10 +1,8 @@
 using System;
-using CallMeNow.Resources;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using WelteTecUtils.Helpers;
+using WankoSoftUtils.Helpers;
 
-using Microsoft.Phone;
 using Microsoft.Phone.Tasks;
 using System.Windows.Media.Imaging;
 

@@ -1,8 +1,7 @@
-using CallMeNow.Resources;
 using GalaSoft.MvvmLight.Command;
 
 using Microsoft.Phone.Tasks;
-using WelteTecUtils.Navigation;
+using WankoSoftUtils.Navigation;
 
 namespace CallMeNow.ViewModels
 {

@@ -1,6 +1,5 @@
-using CallMeNow.Resources;
 using GalaSoft.MvvmLight.Command;
-using WelteTecUtils.Navigation;
+using WankoSoftUtils.Navigation;
 
 namespace CallMeNow.ViewModels
 {

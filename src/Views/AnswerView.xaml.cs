@@ -6,8 +6,8 @@ using CallMeNow.ViewModels;
 using GalaSoft.MvvmLight;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
-using WelteTecUtils.Helpers;
-using WelteTecUtils.Navigation;
+using WankoSoftUtils.Helpers;
+using WankoSoftUtils.Navigation;
 
 namespace CallMeNow.Views
 {

@@ -2,8 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 using CallMeNow.ViewModels;
 using GalaSoft.MvvmLight.Ioc;
 using WankoSoftUtils.Helpers;

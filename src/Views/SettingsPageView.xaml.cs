@@ -2,13 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
 using CallMeNow.ViewModels;
-using CallMeNow.Resources;
-using WelteTecUtils.Navigation;
+using WankoSoftUtils.Navigation;
 using CallMeNow.Translations;
 
 namespace CallMeNow.Views
