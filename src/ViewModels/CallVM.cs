@@ -84,7 +84,7 @@ namespace CallMeNow.ViewModels
             LoadSound();
 
             // A "Deactivate" message ends the ringing the same way as pressing Ignore.
-            GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<object>("Deactivate", (a) => OnIgnore());
+            GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<string>("Deactivate", (a) => OnIgnore());
         }
 
         private void OnAnswer()
