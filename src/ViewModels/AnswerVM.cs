@@ -42,14 +42,15 @@ namespace CallMeNow.ViewModels
 
 
         /// <summary>
-        /// The counters restart at 00:00 each time the page loads, and a new one-second timer is
-        /// created.
+        /// The counters restart at 00:00 each time the page loads, and a new one-second timer
+        /// replaces the one of the last call.
         /// </summary>
         private void OnLoaded()
         {
             minuti = 0;
             secondi = 0;
 
+            if (_dTimer != null) _dTimer.Stop();
             _dTimer = new DispatcherTimer();
             _dTimer.Tick += new EventHandler(Timer_Tick);
             _dTimer.Interval = new TimeSpan(0, 0, 1);
