@@ -154,14 +154,11 @@ namespace WindowsPhone
 		public static void Wait(double seconds)
 		{
 			TimeSpan end = Clock + TimeSpan.FromSeconds(seconds);
-			while (!_background)
+			DispatcherTimer next;
+			while (!_background && (next = Timers.OrderBy(timer => timer.Due).FirstOrDefault()) != null && next.Due <= end)
 			{
-				DispatcherTimer next = Timers.OrderBy(timer => timer.Due).FirstOrDefault();
-				if (next == null || next.Due > end)
-					break;
 				Clock = next.Due;
-				next.Due += next.Interval;
-				Run(next.OnTick);
+				Run(() => { });
 			}
 			if (_background)
 				Timers.ForEach(timer => timer.Due += end - Clock);
@@ -262,14 +259,25 @@ namespace WindowsPhone
 
 		/// <summary>
 		/// Runs what the phone calls, then the work that it posted (navigations, Loaded, search
-		/// results). An exception goes to Application.UnhandledException and is printed; one that stays
-		/// unhandled is thrown on.
+		/// results) and the timers that are due. An exception goes to Application.UnhandledException
+		/// and is printed; one that stays unhandled is thrown on.
 		/// </summary>
 		private static void Run(Action action)
 		{
 			Invoke(action);
-			while (_queue.Count > 0)
-				Invoke(_queue.Dequeue());
+			while (true)
+			{
+				DispatcherTimer due = Timers.Where(timer => timer.Due <= Clock && !_background).OrderBy(timer => timer.Due).FirstOrDefault();
+				if (_queue.Count > 0)
+					Invoke(_queue.Dequeue());
+				else if (due == null)
+					return;
+				else
+				{
+					due.Due += due.Interval;
+					Invoke(due.OnTick);
+				}
+			}
 		}
 
 		private static void Invoke(Action action)
