@@ -117,11 +117,7 @@ namespace CallMeNow.Tests
 			LaunchAndSave();
 			Ring();
 			PhoneHost.Tap("IgnoreButton");
-			PhoneHost.Wait(10);
-
-			Assert.Equal(1, Rings);
-			Assert.Contains("vibration stops", PhoneHost.Log);
-			Assert.Equal("/MainPage.xaml", Page);
+			AssertTheCallEnded();
 		}
 
 		[Fact]
@@ -145,12 +141,8 @@ namespace CallMeNow.Tests
 			LaunchAndSave();
 			Ring();
 			PhoneHost.Deactivate();
-			Assert.Contains("vibration stops", PhoneHost.Log);
 			PhoneHost.Activate();
-			PhoneHost.Wait(10);
-
-			Assert.Equal(1, Rings);
-			Assert.Equal("/MainPage.xaml", Page);
+			AssertTheCallEnded();
 		}
 
 		[Fact]

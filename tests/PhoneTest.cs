@@ -64,6 +64,17 @@ namespace CallMeNow.Tests
 			Assert.Equal("vibrates for 1.5 s", PhoneHost.Log.Last());
 		}
 
+		/// <summary>
+		/// After the call's first ring: the vibration stopped, no ring came in 10 s, the main page shows.
+		/// </summary>
+		protected static void AssertTheCallEnded()
+		{
+			PhoneHost.Wait(10);
+			Assert.Equal(1, Rings);
+			Assert.Contains("vibration stops", PhoneHost.Log);
+			Assert.Equal("/MainPage.xaml", Page);
+		}
+
 		protected static string Page
 		{
 			get { return PhoneHost.Frame.CurrentSource.OriginalString; }

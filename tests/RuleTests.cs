@@ -144,11 +144,7 @@ namespace CallMeNow.Tests
 			LaunchAndSave();
 			Ring();
 			PhoneHost.Obscure(true);
-			PhoneHost.Wait(10);
-
-			Assert.Equal(1, Rings);
-			Assert.Contains("vibration stops", PhoneHost.Log);
-			Assert.Equal("/MainPage.xaml", Page);
+			AssertTheCallEnded();
 		}
 
 		[Fact]
