@@ -129,7 +129,6 @@ namespace Microsoft.Phone.Tasks
 	public class PhoneNumberResult : TaskEventArgs
 	{
 		public string DisplayName { get; internal set; }
-		public string PhoneNumber { get; internal set; }
 	}
 
 	/// <summary>

@@ -209,7 +209,7 @@ namespace WindowsPhone
 				return;
 			}
 			_chooser = null;
-			Run(() => chooser.Complete(new PhoneNumberResult { DisplayName = contact.DisplayName, PhoneNumber = contact.PhoneNumbers.Select(n => n.PhoneNumber).FirstOrDefault() }));
+			Run(() => chooser.Complete(new PhoneNumberResult { DisplayName = contact.DisplayName }));
 		}
 
 		/// <summary>

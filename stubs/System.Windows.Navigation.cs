@@ -9,14 +9,12 @@ namespace System.Windows.Navigation
 {
 	public class NavigationEventArgs : EventArgs
 	{
-		public Uri Uri { get; internal set; }
 	}
 
 	public delegate void NavigatedEventHandler(object sender, NavigationEventArgs e);
 
 	public class NavigationFailedEventArgs : EventArgs
 	{
-		public Uri Uri { get; internal set; }
 		public Exception Exception { get; internal set; }
 		public bool Handled { get; set; }
 	}
@@ -84,7 +82,7 @@ namespace System.Windows.Navigation
 				Type page = Xaml.ClassOf(Application.Current.GetType().Assembly, entry.Source.OriginalString.TrimStart('/'));
 				if (page == null)
 				{
-					NavigationFailedEventArgs failed = new NavigationFailedEventArgs { Uri = entry.Source, Exception = new ArgumentException("no page at " + entry.Source) };
+					NavigationFailedEventArgs failed = new NavigationFailedEventArgs { Exception = new ArgumentException("no page at " + entry.Source) };
 					NavigationFailed?.Invoke(this, failed);
 					if (!failed.Handled)
 						throw failed.Exception;
@@ -92,7 +90,7 @@ namespace System.Windows.Navigation
 				}
 				entry.Page = (PhoneApplicationPage)Activator.CreateInstance(page);
 			}
-			NavigationEventArgs e = new NavigationEventArgs { Uri = entry.Source };
+			NavigationEventArgs e = new NavigationEventArgs();
 			JournalEntry left = _current;
 			_current = entry;
 			entry.Page.NavigationService = this;
