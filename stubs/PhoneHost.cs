@@ -267,16 +267,16 @@ namespace WindowsPhone
 			Invoke(action);
 			while (true)
 			{
-				DispatcherTimer due = Timers.Where(timer => timer.Due <= Clock && !_background).OrderBy(timer => timer.Due).FirstOrDefault();
 				if (_queue.Count > 0)
-					Invoke(_queue.Dequeue());
-				else if (due == null)
-					return;
-				else
 				{
-					due.Due += due.Interval;
-					Invoke(due.OnTick);
+					Invoke(_queue.Dequeue());
+					continue;
 				}
+				DispatcherTimer due = _background ? null : Timers.Where(timer => timer.Due <= Clock).OrderBy(timer => timer.Due).FirstOrDefault();
+				if (due == null)
+					return;
+				due.Due += due.Interval;
+				Invoke(due.OnTick);
 			}
 		}
 
