@@ -81,9 +81,16 @@ namespace WindowsPhone
 			Run(PhoneApplicationService.Current.OnActivated);
 		}
 
+		/// <summary>
+		/// Closes the app: the Closing event; what the app asks for while it closes does not happen.
+		/// </summary>
 		public static void Close()
 		{
-			Run(PhoneApplicationService.Current.OnClosing);
+			Run(() =>
+			{
+				PhoneApplicationService.Current.OnClosing();
+				_queue.Clear();
+			});
 			Running = false;
 			Timers.Clear();
 			Print("app closed");
@@ -95,8 +102,8 @@ namespace WindowsPhone
 		}
 
 		/// <summary>
-		/// The Back key: the page's OnBackKeyPress first; unless it cancels or navigates itself, the
-		/// frame goes back, and with an empty back stack the app closes.
+		/// The Back key: the page's OnBackKeyPress first; unless it cancels, the frame goes back, and
+		/// with an empty back stack the app closes before a navigation that the page asked for.
 		/// </summary>
 		public static void Back()
 		{
@@ -105,12 +112,15 @@ namespace WindowsPhone
 			{
 				CancelEventArgs e = new CancelEventArgs();
 				Frame.Page.OnBackKeyPress(e);
-				if (e.Cancel || Frame.IsNavigating)
+				if (e.Cancel)
 					return;
 				if (Frame.BackStack.Any())
 					Frame.GoBack();
 				else
+				{
+					_queue.Clear();
 					closes = true;
+				}
 			});
 			if (closes)
 				Close();

@@ -51,11 +51,8 @@ namespace System.Windows.Navigation
 			get { return _current == null ? null : _current.Page; }
 		}
 
-		internal bool IsNavigating { get; private set; }
-
 		public bool Navigate(Uri source)
 		{
-			IsNavigating = true;
 			PhoneHost.Post(() => Show(new JournalEntry { Source = source }, false));
 			return true;
 		}
@@ -76,7 +73,6 @@ namespace System.Windows.Navigation
 		/// </summary>
 		private void Show(JournalEntry entry, bool back)
 		{
-			IsNavigating = false;
 			if (entry.Page == null)
 			{
 				Type page = Xaml.ClassOf(Application.Current.GetType().Assembly, entry.Source.OriginalString.TrimStart('/'));

@@ -38,11 +38,13 @@ namespace CallMeNow.Views
         }
 
         /// <summary>
-        /// Back always goes to the main page; the press is not cancelled.
+        /// Back always goes to the main page; the press is cancelled, so the empty back stack can't
+        /// close the app.
         /// </summary>
         protected override void OnBackKeyPress(CancelEventArgs e)
         {
             ViewModelLocator.GetInstance<MainPageVM>().NavigateToCommand.Execute("/MainPage.xaml");
+            e.Cancel = true;
         }
     }
 }

@@ -40,6 +40,7 @@ namespace CallMeNow.Views
 		protected override void OnBackKeyPress(System.ComponentModel.CancelEventArgs e)
 		{
 			(this.DataContext as CallVM).NavigateToCommand.Execute("/MainPage.xaml");
+			e.Cancel = true;
 		}
 	}
 }
