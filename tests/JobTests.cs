@@ -118,6 +118,8 @@ namespace CallMeNow.Tests
 			Ring();
 			PhoneHost.Tap("IgnoreButton");
 			AssertTheCallEnded();
+			PhoneHost.Deactivate();
+			Assert.DoesNotContain(PhoneHost.Log, line => line.StartsWith("exception: "));
 		}
 
 		[Fact]

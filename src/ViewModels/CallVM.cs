@@ -100,7 +100,7 @@ namespace CallMeNow.ViewModels
 
         private void OnIgnore()
         {
-            VibrateController.Stop();
+            if (VibrateController != null) VibrateController.Stop();
             effectInstance.Stop();
             loopTimer.Stop();
 
@@ -114,7 +114,7 @@ namespace CallMeNow.ViewModels
         public void ExitHack()
         {
             loopTimer.Stop();
-            VibrateController.Stop();
+            if (VibrateController != null) VibrateController.Stop();
             VibrateController = null;
 
             IsCalling = false;
