@@ -14,7 +14,7 @@ namespace CallMeNow.Tests
 	public class RuleTests : PhoneTest
 	{
 		[Fact]
-		public void Start_TheCountdownIsTheDelayLessFiveSeconds()
+		public void Start_TheCountdownIsTheDelayLessFiveSecondsAndIgnoreEndsIt()
 		{
 			Launch();
 			PhoneHost.Type("SecondsBox", "12");
@@ -23,6 +23,13 @@ namespace CallMeNow.Tests
 			PhoneHost.Wait(8.9);
 			Assert.Equal(0, Rings);
 			PhoneHost.Wait(0.1);
+			Assert.Equal(1, Rings);
+
+			PhoneHost.Tap("IgnoreButton");
+			PhoneHost.Tap("start");
+			PhoneHost.Wait(3);
+			PhoneHost.Tap("IgnoreButton");
+			PhoneHost.Wait(10);
 			Assert.Equal(1, Rings);
 		}
 

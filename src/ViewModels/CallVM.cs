@@ -108,11 +108,12 @@ namespace CallMeNow.ViewModels
         }
 
         /// <summary>
-        /// Stops the ringing, releases the vibration controller and returns to the main page.
-        /// LoadSound fetches the controller again on the next Start.
+        /// Stops the ringing or the countdown to it, releases the vibration controller and returns
+        /// to the main page. LoadSound fetches the controller again on the next Start.
         /// </summary>
         public void ExitHack()
         {
+            if (_countDownTimer != null) _countDownTimer.Stop();
             loopTimer.Stop();
             if (VibrateController != null) VibrateController.Stop();
             VibrateController = null;
