@@ -116,9 +116,17 @@ namespace Microsoft.Phone.Shell
 
 namespace Microsoft.Phone.Tasks
 {
+	public enum TaskResult
+	{
+		None,
+		OK,
+		Cancel
+	}
+
 	public class TaskEventArgs : EventArgs
 	{
 		public Exception Error { get; internal set; }
+		public TaskResult TaskResult { get; internal set; }
 	}
 
 	public class PhotoResult : TaskEventArgs
@@ -132,8 +140,8 @@ namespace Microsoft.Phone.Tasks
 	}
 
 	/// <summary>
-	/// A chooser waits for the user's choice that the phone's shell passes on; a cancel gives an
-	/// empty result.
+	/// A chooser waits for the user's choice that the phone's shell passes on: a choice completes it
+	/// with OK, a cancel with an empty result and Cancel.
 	/// </summary>
 	public abstract class ChooserBase<T> where T : TaskEventArgs, new()
 	{
@@ -146,7 +154,11 @@ namespace Microsoft.Phone.Tasks
 
 		internal void Complete(T result)
 		{
-			Completed?.Invoke(this, result ?? new T());
+			if (result == null)
+				result = new T { TaskResult = TaskResult.Cancel };
+			else
+				result.TaskResult = TaskResult.OK;
+			Completed?.Invoke(this, result);
 		}
 	}
 

@@ -87,8 +87,9 @@ namespace CallMeNow.Tests
 		}
 
 		[Fact]
-		public void ChooseContact_NoMatchGivesTheDefaultCaller()
+		public void ChooseContact_CancelKeepsTheCaller()
 		{
+			PhoneHost.AddContact("Mario Rossi", "3331234567", null);
 			Launch();
 			PhoneHost.Tap("CreateContactButton");
 			PhoneHost.Type("NameBox", "Bob");
@@ -96,7 +97,7 @@ namespace CallMeNow.Tests
 			PhoneHost.Tap("ChooseContactButton");
 			PhoneHost.Cancel();
 
-			Assert.Contains("Text=Fabrikam", PhoneHost.Screen());
+			Assert.Contains("Text=Bob", PhoneHost.Screen());
 		}
 
 		[Fact]

@@ -71,13 +71,15 @@ namespace CallMeNow.ViewModels
 		}
 
 		/// <summary>
-		/// The flag is reset whatever the chooser returned. The search by display name is what
-		/// supplies the contact's picture.
+		/// The flag is reset whatever the chooser returned; a cancel leaves the contact as it is.
+		/// The search by display name is what supplies the contact's picture.
 		/// </summary>
 		void Task_Completed(object sender, PhoneNumberResult e)
 		{
 			flag = true;
 			ChooseContactCommand.RaiseCanExecuteChanged();
+			if (e.TaskResult != TaskResult.OK)
+				return;
 			Contacts contacts = new Contacts();
 			contacts.SearchCompleted += new EventHandler<ContactsSearchEventArgs>(Contacts_SearchCompleted);
 			contacts.SearchAsync(e.DisplayName, FilterKind.DisplayName, null);
