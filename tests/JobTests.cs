@@ -107,6 +107,7 @@ namespace CallMeNow.Tests
 
 			Ring();
 			PhoneHost.Tap("AnswerButton");
+			Assert.Contains("Text=00:00", PhoneHost.Screen());
 			PhoneHost.Wait(9);
 			Assert.Contains("Text=00:09", PhoneHost.Screen());
 		}

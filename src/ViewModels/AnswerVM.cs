@@ -42,13 +42,14 @@ namespace CallMeNow.ViewModels
 
 
         /// <summary>
-        /// The counters restart at 00:00 each time the page loads, and a new one-second timer
-        /// replaces the one of the last call.
+        /// The counters and the time shown restart at 00:00 each time the page loads, and a new
+        /// one-second timer replaces the one of the last call.
         /// </summary>
         private void OnLoaded()
         {
             minuti = 0;
             secondi = 0;
+            Timer = "00:00";
 
             if (_dTimer != null) _dTimer.Stop();
             _dTimer = new DispatcherTimer();
