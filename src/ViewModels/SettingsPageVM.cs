@@ -42,10 +42,10 @@ namespace CallMeNow.ViewModels
 		/// False while the chooser is open, which disables ChooseContactCommand so it cannot be
 		/// launched twice.
 		/// </summary>
-		bool flag = true;
+		bool _canChooseContact = true;
 		public SettingsPageVM()
 		{
-			ChooseContactCommand = new RelayCommand(ChooseContact, () => flag);
+			ChooseContactCommand = new RelayCommand(ChooseContact, () => _canChooseContact);
 			CreateContactCommand = new RelayCommand(CreateContact);
 
 			// Fresh settings also get a default contact, which is saved at once.
@@ -58,7 +58,7 @@ namespace CallMeNow.ViewModels
 
 		void ChooseContact()
 		{
-			flag = false;
+			_canChooseContact = false;
 			ChooseContactCommand.RaiseCanExecuteChanged();
 			PhoneNumberChooserTask task = new PhoneNumberChooserTask();
 			task.Completed += Task_Completed;
@@ -71,12 +71,12 @@ namespace CallMeNow.ViewModels
 		}
 
 		/// <summary>
-		/// The flag is reset whatever the chooser returned; a cancel leaves the contact as it is.
+		/// The chooser can be opened again whatever it returned; a cancel leaves the contact as it is.
 		/// The search by display name is what supplies the contact's picture.
 		/// </summary>
 		void Task_Completed(object sender, PhoneNumberResult e)
 		{
-			flag = true;
+			_canChooseContact = true;
 			ChooseContactCommand.RaiseCanExecuteChanged();
 			if (e.TaskResult != TaskResult.OK)
 				return;
