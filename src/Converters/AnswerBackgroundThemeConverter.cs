@@ -32,8 +32,7 @@ namespace CallMeNow.Converters
 		{
 			// The PhoneDarkThemeVisibility resource is Visible exactly when the dark theme is
 			// active.
-			bool darkTheme = Visibility.Visible == (Visibility)Application.Current.Resources["PhoneDarkThemeVisibility"];
-			return darkTheme;
+			return Visibility.Visible == (Visibility)Application.Current.Resources["PhoneDarkThemeVisibility"];
 		}
 	}
 }

@@ -37,8 +37,7 @@ namespace CallMeNow.Converters
         {
             //Which theme is the user currently using?
 
-            bool considerThemeDarkOrLight = (Visibility.Visible == (Visibility)Application.Current.Resources["PhoneDarkThemeVisibility"]);
-            return considerThemeDarkOrLight;
+            return Visibility.Visible == (Visibility)Application.Current.Resources["PhoneDarkThemeVisibility"];
         }
     }
 }
